@@ -167,9 +167,9 @@ public class Levelselection : MonoBehaviour
 	/// not load. selectedbike keeps the chosen name, and the next selection loads it.
 	/// </summary>
 	void goToOtherLevel(){
-		if(cameFromLevelCompeter)
+		if(selectedBikeData.cameFromLevelCompeter)
 		{
-			cameFromLevelCompeter= false;
+			selectedBikeData.cameFromLevelCompeter= false;
 		}
 		else
 		{

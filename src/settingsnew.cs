@@ -1,4 +1,5 @@
 using UnityEngine;
+using MelviMex;
 
 /// <summary>
 /// Settings screen: Start sizes each GUITexture from the current screen, then iTween slides or

@@ -1,0 +1,5 @@
+using UnityEngine;
+
+public class SelectCar : MonoBehaviour {
+	public static int clickCount;
+}

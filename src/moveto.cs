@@ -1,0 +1,5 @@
+using UnityEngine;
+
+public class moveto : MonoBehaviour {
+	public static bool dest1crowd;
+}

@@ -1,0 +1,5 @@
+using UnityEngine;
+
+public class waypoints : MonoBehaviour {
+	public static bool islanded;
+}

@@ -1,0 +1,95 @@
+using System;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>
+/// Base of the tests: a fresh engine and fresh shared state for each test, the building that several
+/// tests repeat, and no script error left behind.
+/// </summary>
+public abstract class GameTest : IDisposable
+{
+	protected GameTest()
+	{
+		Host.Reset();
+		PlayGameServices.Reset();
+		GoogleIAB.calls.Clear();
+		GoogleIABManager.Reset();
+		ChartboostSDK.Chartboost.calls.Clear();
+		gameConfigs.calls.Clear();
+		gameConfigs.mee = null;
+		gameConfigs.ForMobile = false;
+		GameConfigs2015.shares = 0;
+		WebViewTest.ismoreGamesShowing = false;
+		GSConfig.isSignG = false;
+		Loading.levelName = null;
+		selectedBikeData.selectedbike = null;
+		selectedBikeData.cameFromLevelCompeter = false;
+		mute.mute1 = false;
+		JControlledCar.currentlevel = 0;
+		JControlledCar.timeseconds = 0;
+		newsmoothfollow.showbtns = false;
+		changetexture.swipegear = false;
+		steerworking.wheelAngle = 0;
+	}
+
+	public void Dispose()
+	{
+		Assert.Empty(Host.Errors);
+	}
+
+	/// <summary>A GUITexture placed at viewport (x, y), sized by its pixel inset, as the scenes hold them.</summary>
+	protected static GUITexture Gui(string name, float x = 0, float y = 0, float width = 100, float height = 100)
+	{
+		GameObject go = new GameObject(name);
+		go.transform.position = new Vector3(x, y, 0);
+		go.transform.localScale = Vector3.zero;
+		GUITexture g = go.AddComponent<GUITexture>();
+		g.pixelInset = new Rect(0, 0, width, height);
+		return g;
+	}
+
+	/// <summary>GUITextures named as given, one a row down the screen, so that none overlaps another.</summary>
+	protected static void Panel(params string[] names)
+	{
+		for (int i = 0; i < names.Length; i++) Gui(names[i], (i % 6) / 6f, (i / 6) / 5f, 10, 10);
+	}
+
+	protected static void TapOn(string name)
+	{
+		TapOn(GameObject.Find(name).guiTexture);
+	}
+
+	protected static void TapOn(GUITexture g)
+	{
+		Vector2 c = g.GetScreenRect().center;
+		Host.Tap(c.x, c.y);
+	}
+
+	protected static void Sounds()
+	{
+		SoundsScript sounds = new GameObject("SoundsScript").AddComponent<SoundsScript>();
+		sounds.Sound_Button = new GameObject("Sound_Button");
+		sounds.Sound_Button.AddComponent<AudioSource>();
+	}
+
+	/// <summary>A main camera at the origin looking along +z.</summary>
+	protected static Camera MainCamera()
+	{
+		GameObject cam = new GameObject("Main Camera");
+		cam.tag = "MainCamera";
+		return cam.AddComponent<Camera>();
+	}
+
+	/// <summary>A box collider of size 2 at pos.</summary>
+	protected static GameObject Box(string name, Vector3 pos)
+	{
+		GameObject go = new GameObject(name);
+		go.transform.position = pos;
+		go.transform.localScale = new Vector3(2, 2, 2);
+		go.AddComponent<Collider>();
+		go.AddComponent<Renderer>();
+		return go;
+	}
+}
