@@ -1,0 +1,274 @@
+using System.Collections.Generic;
+using MelviMex;
+using UnityEngine;
+using Xunit;
+
+/// <summary>Jobs 3 to 9 and 13: bus and level selection, the level menu, Loading, settings, store,
+/// purchases and the game-won screen.</summary>
+public class ScreenTests : GameTest
+{
+	BusSelection buses;
+
+	void BusScene()
+	{
+		Host.Scene("TruckSelection", () =>
+		{
+			Gui("bgFadeObj").gameObject.AddComponent<BgFade>();
+			buses = new GameObject("BusSelection").AddComponent<BusSelection>();
+			buses.GameCam = MainCamera().gameObject;
+			buses.CamAt_Bus1 = new GameObject("CamAt_Bus1");
+			buses.CamAt_Bus2 = new GameObject("CamAt_Bus2");
+			buses.CamAt_Bus2.transform.position = new Vector3(100, 0, 0);
+			buses.CamAt_Bus3 = buses.CamAt_Bus4 = buses.CamAt_Bus5 = buses.CamAt_Bus2;
+			buses.Next_Btn = Gui("Next", 0.9f, 0.5f);
+			buses.Prev_Btn = Gui("Prev", 0.05f, 0.5f);
+			buses.Back_Btn = Gui("Back", 0.05f, 0.9f);
+			buses.SelectBus = Gui("SelectBus", 0.4f, 0.9f);
+			buses.TruckLocks = new[] { Gui("lock2"), Gui("lock3"), Gui("lock4"), Gui("lock5") };
+			for (int i = 1; i <= 5; i++) Box("Bus_" + i, new Vector3(i * 5 - 15, 0, 10));
+		});
+		Host.Load("TruckSelection");
+		Host.Frame();
+	}
+
+	void TapBus(int n)
+	{
+		Vector3 bus = GameObject.Find("Bus_" + n).transform.position;
+		buses.GameCam.transform.position = buses.CamAt_Bus1.transform.position = bus - new Vector3(0, 0, 10);
+		Host.Tap(640, 400);
+	}
+
+	[Fact]
+	public void NextAndPrevStepTheBusesShowingLocksAndDimmingAtTheEnds()
+	{
+		BusScene();
+		Assert.Equal(0.2f, buses.Prev_Btn.color.a);
+		TapOn(buses.Next_Btn);
+		Assert.True(buses.Is_CamAt_Bus2 && !buses.Is_CamAt_Bus1);
+		Assert.True(buses.TruckLocks[0].gameObject.activeSelf);
+		Assert.True(buses.GameCam.transform.position.x > 0);
+		PlayerPrefs.SetString("bike2data", "true");
+		TapOn(buses.Next_Btn);
+		Assert.False(buses.TruckLocks[0].gameObject.activeSelf || buses.TruckLocks[1].gameObject.activeSelf);
+		for (int i = 0; i < 4; i++) TapOn(buses.Next_Btn);
+		Assert.True(buses.Is_CamAt_Bus5 && buses.TruckLocks[3].gameObject.activeSelf);
+		Assert.Equal(0.2f, buses.Next_Btn.color.a);
+		Assert.Equal(0.5f, buses.Prev_Btn.color.a);
+		for (int i = 0; i < 5; i++) TapOn(buses.Prev_Btn);
+		Assert.True(buses.Is_CamAt_Bus1);
+		Assert.Equal(0.2f, buses.Prev_Btn.color.a);
+	}
+
+	[Fact]
+	public void TappingABusPicksItOrSendsALockedOneToTheStore()
+	{
+		BusScene();
+		TapBus(3);
+		Assert.Equal("Store", Application.loadedLevelName);
+		Assert.Null(selectedBikeData.selectedbike);
+		BusScene();
+		PlayerPrefs.SetString("bike1data", "true");
+		TapBus(3);
+		Assert.Equal("Store", Application.loadedLevelName);
+		BusScene();
+		TapBus(2);
+		Assert.Equal("Bus2", selectedBikeData.selectedbike);
+		Assert.Equal("LEVELSELECTION", Loading.levelName);
+		Assert.Equal("Loading", Application.loadedLevelName);
+		BusScene();
+		TapBus(1);
+		Assert.Equal("Bus1", selectedBikeData.selectedbike);
+	}
+
+	[Fact]
+	public void BackFadesThenReturnsToTheMenu()
+	{
+		BusScene();
+		TapOn(buses.Back_Btn);
+		Assert.Equal("TruckSelection", Application.loadedLevelName);
+		Host.Run(0.5f);
+		Assert.Equal("Menu 1", Application.loadedLevelName);
+	}
+
+	void LevelScene()
+	{
+		Host.Scene("LEVELSELECTION", () =>
+		{
+			MainCamera();
+			for (int i = 1; i <= 10; i++) Box("Level" + i, new Vector3(i * 5, 0, 10));
+			new GameObject("Levelselection").AddComponent<Levelselection>();
+		});
+		Host.Load("LEVELSELECTION");
+		Host.Frame();
+	}
+
+	void TapLevel(int n)
+	{
+		Camera.main.transform.position = new Vector3(n * 5, 0, 0);
+		Host.Tap(640, 400);
+	}
+
+	Texture LevelTexture(int n) { return GameObject.Find("Level" + n).renderer.material.mainTexture; }
+
+	[Fact]
+	public void LevelsShowTheirLocksAndOnlyOpenOnesLoad()
+	{
+		PlayerPrefs.SetInt("LevelsUnlocked", 3);
+		LevelScene();
+		Assert.Equal("unlock", LevelTexture(3).name);
+		Assert.Equal("lock", LevelTexture(4).name);
+		TapLevel(4);
+		Assert.Null(Loading.levelName);
+		Assert.Equal("LEVELSELECTION", Application.loadedLevelName);
+		TapLevel(3);
+		Assert.Equal("LEVEL3", Loading.levelName);
+		Assert.Equal("Loading", Application.loadedLevelName);
+	}
+
+	[Fact]
+	public void FirstPickAfterLevelCompleteOnlyClearsTheFlag()
+	{
+		LevelScene();
+		Assert.Equal("unlock", LevelTexture(1).name);
+		Assert.Equal("lock", LevelTexture(2).name);
+		selectedBikeData.cameFromLevelCompeter = true;
+		TapLevel(1);
+		Assert.False(selectedBikeData.cameFromLevelCompeter);
+		Assert.Equal("LEVELSELECTION", Application.loadedLevelName);
+		TapLevel(1);
+		Assert.Equal("LEVEL1", Loading.levelName);
+	}
+
+	[Fact]
+	public void LevelMenuOpensOnlyLevelOne()
+	{
+		new GameObject("levels").AddComponent<levels>();
+		Host.Tap(1280 / 3 + 80, 800 - 150);
+		Assert.Empty(Host.Loaded);
+		Host.Tap(1280 / 6 + 80, 800 - 150);
+		Assert.Equal("LEVEL1", Application.loadedLevelName);
+	}
+
+	[Fact]
+	public void LoadingLoadsTheNamedScene()
+	{
+		Host.Scene("Loading", () => new GameObject("Loading").AddComponent<Loading>());
+		Loading.levelName = "LEVEL4";
+		Host.Load("Loading");
+		Host.Frame();
+		Assert.Equal(new[] { "Loading", "LEVEL4" }, Host.Loaded);
+	}
+
+	[Fact]
+	public void SettingsLaysOutAndGoesHomeAfterTheFade()
+	{
+		Host.Scene("settingsnew", () =>
+		{
+			Panel("BG", "BG1", "vehicle", "title", "mute", "home", "mgames", "setting", "innerbox", "lvltext", "leveltext", "lBorad", "google", "Achievements", "gplus", "copyright", "webaddress");
+			Gui("bgFadeObj").gameObject.AddComponent<BgFade>();
+			new GameObject("settingsnew").AddComponent<settingsnew>();
+		});
+		Host.Load("settingsnew");
+		Host.Frame();
+		Assert.Equal(new Rect(0, 0, 144, 83), GameObject.Find("home").guiTexture.pixelInset);
+		TapOn("mgames");
+		Assert.Equal(new[] { "market://search?q=JaltaTro" }, Host.Urls);
+		Host.Run(1.6f);
+		Assert.Equal(0.05f, GameObject.Find("innerbox").transform.position.y, 3);
+		TapOn("home");
+		Host.Run(0.5f);
+		Assert.Equal("Menu 1", Application.loadedLevelName);
+	}
+
+	[Fact]
+	public void StoreScreenGoesHomeThroughLoading()
+	{
+		Host.Scene("Store", () =>
+		{
+			Panel("BG", "BG1", "title", "home", "mgames", "Noads", "trucks", "levels", "lock1", "lock2", "lock3");
+			new GameObject("Store").AddComponent<Store>();
+		});
+		Host.Load("Store");
+		Host.Frame();
+		Assert.Equal(new Rect(0, 0, 160, 80), GameObject.Find("lock1").guiTexture.pixelInset);
+		TapOn("mgames");
+		Assert.Equal(new[] { "market://search?q=JaltaTro" }, Host.Urls);
+		TapOn("home");
+		Assert.Equal("Menu 1", Loading.levelName);
+		Assert.Equal("Loading", Application.loadedLevelName);
+	}
+
+	Store_RS StoreRS()
+	{
+		Store_RS store = new GameObject("Store_RS").AddComponent<Store_RS>();
+		store.Btn_Buy_NoAds = Gui("noads", 0.1f);
+		store.Btn_Buy_UnLckAllTrucks = Gui("trucks", 0.4f);
+		store.Btn_Buy_UnLckLvlnTrucks = Gui("all", 0.7f);
+		Host.Frame();
+		return store;
+	}
+
+	const string Unlockall = "com.cyrivo.citybussimulator3d.unlockall";
+
+	[Fact]
+	public void BuyingAsksBillingWhichAnswersUnpaid()
+	{
+		Store_RS store = StoreRS();
+		TapOn(store.Btn_Buy_UnLckLvlnTrucks);
+		TapOn(store.Btn_Buy_NoAds);
+		Assert.Equal(new[] { "init", "purchaseProduct " + Unlockall, "purchaseProduct com.cyrivo.citybussimulator3d.removeads" }, GoogleIAB.calls);
+		Assert.Equal(0, PlayerPrefs.GetInt("LevelsUnlocked"));
+		Assert.Equal("", PlayerPrefs.GetString("bike1data"));
+		Assert.True(store.Btn_Buy_UnLckLvlnTrucks.gameObject.activeSelf && store.Btn_Buy_NoAds.gameObject.activeSelf);
+	}
+
+	[Fact]
+	public void PaidPurchasesUnlockWhatTheyName()
+	{
+		Store_RS store = StoreRS();
+		GoogleIABManager.purchaseSucceeded(new GooglePurchase { productId = Unlockall });
+		Assert.Equal(10, PlayerPrefs.GetInt("LevelsUnlocked"));
+		Assert.Equal("true", PlayerPrefs.GetString("bike4data"));
+		Assert.False(store.Btn_Buy_UnLckLvlnTrucks.gameObject.activeSelf || store.Btn_Buy_UnLckAllTrucks.gameObject.activeSelf);
+		Assert.True(store.Btn_Buy_NoAds.gameObject.activeSelf);
+		GoogleIABManager.purchaseSucceeded(new GooglePurchase { productId = "com.cyrivo.citybussimulator3d.removeads" });
+		Assert.Equal("true", PlayerPrefs.GetString("NoAds"));
+		Assert.False(store.Btn_Buy_NoAds.gameObject.activeSelf);
+	}
+
+	[Fact]
+	public void RestoredPurchasesUnlockAndStartHidesWhatIsBought()
+	{
+		Store_RS store = StoreRS();
+		GoogleIABManager.queryInventorySucceeded(new List<GooglePurchase> { new GooglePurchase { productId = "com.cyrivo.citybussimulator3d.unlockallbusses" } }, new List<GoogleSkuInfo>());
+		Assert.Equal("true", PlayerPrefs.GetString("bike1data"));
+		Assert.False(store.Btn_Buy_UnLckAllTrucks.gameObject.activeSelf);
+		Assert.True(store.Btn_Buy_UnLckLvlnTrucks.gameObject.activeSelf);
+		Host.Reset();
+		PlayerPrefs.SetString("NoAds", "true");
+		PlayerPrefs.SetInt("LevelsUnlocked", 10);
+		foreach (string key in new[] { "bike1data", "bike2data", "bike3data", "bike4data" }) PlayerPrefs.SetString(key, "true");
+		store = StoreRS();
+		Assert.False(store.Btn_Buy_NoAds.gameObject.activeSelf || store.Btn_Buy_UnLckLvlnTrucks.gameObject.activeSelf);
+	}
+
+	[Fact]
+	public void GameWonSizesItsTexturesAndAHeldHomeLoadsOnce()
+	{
+		Host.Scene("Menu 1", () =>
+		{
+			GameWin win = new GameObject("GameWin").AddComponent<GameWin>();
+			win.Bg = Gui("Bg");
+			win.Ttl = Gui("Ttl");
+			win.Panel = Gui("Panel");
+			win.Btn_Home = Gui("Home", 0.5f, 0.5f);
+		});
+		Host.Load("Menu 1");
+		Host.Frame();
+		GUITexture home = GameObject.Find("Home").guiTexture;
+		Assert.Equal(new Rect(0, 0, 144, 83), home.pixelInset);
+		Host.Press(home.GetScreenRect().center.x, home.GetScreenRect().center.y);
+		Host.Run(0.2f);
+		Assert.Equal(new[] { "Menu 1", "Menu 1" }, Host.Loaded);
+	}
+}
