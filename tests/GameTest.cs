@@ -32,6 +32,7 @@ public abstract class GameTest : IDisposable
 		newsmoothfollow.showbtns = false;
 		changetexture.swipegear = false;
 		steerworking.wheelAngle = 0;
+		frontcheck.isfront = backcheck.isback = "";
 	}
 
 	public void Dispose()
