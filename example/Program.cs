@@ -5,7 +5,7 @@ using System;
 using UnityEngine;
 using MelviMex;
 
-static class Program
+public static class Program
 {
 	static GUITexture Gui(string name, float x, float y)
 	{
@@ -15,9 +15,9 @@ static class Program
 		return go.AddComponent<GUITexture>();
 	}
 
-	static void Main()
+	/// <summary>Registers the scenes of the start: the main menu and Loading.</summary>
+	public static void Scenes()
 	{
-		Host.Reset();
 		Host.Scene("Menu 1", () =>
 		{
 			new GameObject("gameConfigs").AddComponent<gameConfigs>();
@@ -41,7 +41,12 @@ static class Program
 			menu.Achievement_btn = Gui("Achievement_btn", 0.92f, 0.85f);
 		});
 		Host.Scene("Loading", () => new GameObject("Loading").AddComponent<Loading>());
+	}
 
+	static void Main()
+	{
+		Host.Reset();
+		Scenes();
 		Host.Load("Menu 1");
 		Host.Run(3f);
 		Rect play = GameObject.Find("Play_btn").guiTexture.GetScreenRect();

@@ -66,10 +66,9 @@ public class CarTests : GameTest
 		Assert.Equal(5, car.CurrentGear);
 	}
 
-	[Fact]
-	public void GhostsReplayFromThePreviousSpawnToNowThenGo()
+	// A recorder on the car, and the inactive ghost that replays it.
+	static JGhostCar Ghost(JCar car)
 	{
-		JCar car = Car();
 		JRecordRoute record = new GameObject("record").AddComponent<JRecordRoute>();
 		record.car = car;
 		GameObject original = new GameObject("ghost");
@@ -77,6 +76,16 @@ public class CarTests : GameTest
 		original.AddComponent<Rigidbody>();
 		JGhostCar ghost = original.AddComponent<JGhostCar>();
 		ghost.playback = record;
+		return ghost;
+	}
+
+	[Fact]
+	public void GhostsReplayFromThePreviousSpawnToNowThenGo()
+	{
+		JCar car = Car();
+		JGhostCar ghost = Ghost(car);
+		JRecordRoute record = ghost.playback;
+		GameObject original = ghost.gameObject;
 		JSpawnGhosts spawner = new GameObject("spawner").AddComponent<JSpawnGhosts>();
 		spawner.original = ghost;
 		spawner.record = record;
@@ -105,13 +114,8 @@ public class CarTests : GameTest
 	[Fact]
 	public void AGhostWhoseStartIsNotRecordedIsDestroyed()
 	{
-		JCar car = Car();
-		JRecordRoute record = new GameObject("record").AddComponent<JRecordRoute>();
-		record.car = car;
-		GameObject original = new GameObject("ghost");
-		original.SetActive(false);
-		JGhostCar ghost = original.AddComponent<JGhostCar>();
-		ghost.playback = record;
+		JGhostCar ghost = Ghost(Car());
+		JRecordRoute record = ghost.playback;
 		Host.Frame();
 		JGhostCar copy = (JGhostCar)Object.Instantiate(ghost);
 		copy.Activate(record.GetPos(), record.GetPos());

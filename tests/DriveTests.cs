@@ -19,7 +19,7 @@ public class DriveTests : GameTest
 	// The level scene as the level script finds it, and the bus prefab that newsmoothfollow spawns.
 	void Level(int n)
 	{
-		Host.Scene("LEVEL" + n, () =>
+		Open("LEVEL" + n, () =>
 		{
 			GameObject bus = new GameObject("Bus1");
 			bus.AddComponent<Rigidbody>();
@@ -52,8 +52,6 @@ public class DriveTests : GameTest
 			foreach (string name in new[] { "drive", "brake", "gear", "wheel" }) GameObject.Find(name).transform.parent = controls.transform;
 			MainCamera().gameObject.AddComponent<newsmoothfollow>();
 		});
-		Host.Load("LEVEL" + n);
-		Host.Frame();
 		frontWheel = Car.wheels[0].col;
 		backWheel = Car.wheels[1].col;
 	}
@@ -275,10 +273,10 @@ public class DriveTests : GameTest
 	}
 
 	[Theory]
-	[InlineData("OnCollisionEnter", "tag", "character2")]
-	[InlineData("OnCollisionEnter", "tag", "AICar")]
-	[InlineData("OnTriggerEnter", "tag", "LevelFailCollider")]
-	public void CharactersTrafficAndFailCollidersFailTheLevel(string message, string by, string value)
+	[InlineData("OnCollisionEnter", "character2")]
+	[InlineData("OnCollisionEnter", "AICar")]
+	[InlineData("OnTriggerEnter", "LevelFailCollider")]
+	public void CharactersTrafficAndFailCollidersFailTheLevel(string message, string value)
 	{
 		Level(2);
 		GameObject other = new GameObject("other");

@@ -40,6 +40,14 @@ public abstract class GameTest : IDisposable
 		Assert.Empty(Host.Errors);
 	}
 
+	/// <summary>Registers the scene's builder, loads it and runs its first frame.</summary>
+	protected static void Open(string scene, Action build)
+	{
+		Host.Scene(scene, build);
+		Host.Load(scene);
+		Host.Frame();
+	}
+
 	/// <summary>A GUITexture placed at viewport (x, y), sized by its pixel inset, as the scenes hold them.</summary>
 	protected static GUITexture Gui(string name, float x = 0, float y = 0, float width = 100, float height = 100)
 	{

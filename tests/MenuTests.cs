@@ -10,27 +10,10 @@ public class MenuTests : GameTest
 
 	void MainMenu()
 	{
-		Host.Scene("Menu 1", () =>
-		{
-			new GameObject("gameConfigs").AddComponent<gameConfigs>();
-			Sounds();
-			Gui("bgFadeObj").gameObject.AddComponent<BgFade>();
-			menu = new GameObject("Menu").AddComponent<NewMenuScript>();
-			menu.BG = Gui("BG");
-			menu.Title = Gui("Title", -0.5f, 0.6f);
-			menu.cityBusTitle = Gui("cityBusTitle", -0.5f, 0.85f);
-			menu.simulatorTitle = Gui("simulatorTitle", -0.5f, 0.75f);
-			menu.title3D = Gui("title3D", 0.5f, 0.7f);
-			menu.Store_btn = Gui("Store_btn", 0.1f, -0.3f);
-			menu.Settings_btn = Gui("Settings_btn", 0.3f, -0.3f);
-			menu.Mg_btn = Gui("Mg_btn", 0.5f, -0.3f);
-			menu.Play_btn = Gui("Play_btn", 0.75f, -0.3f);
-			menu.Leaderboard_btn = Gui("Leaderboard_btn", 0.85f, 0.85f);
-			menu.Achievement_btn = Gui("Achievement_btn", 0.92f, 0.85f);
-		});
-		Host.Scene("Loading", () => new GameObject("Loading").AddComponent<Loading>());
+		Program.Scenes();
 		Host.Load("Menu 1");
 		Host.Run(3f);
+		menu = GameObject.Find("Menu").GetComponent<NewMenuScript>();
 	}
 
 	[Fact]
@@ -101,14 +84,12 @@ public class MenuTests : GameTest
 	void OlderMenu()
 	{
 		Host.Scene("Loading", () => new GameObject("Loading").AddComponent<Loading>());
-		Host.Scene("Menu", () =>
+		Open("Menu", () =>
 		{
 			Panel("MenuBg", "PlayBtn", "SettingsBtn", "rateUs", "store", "title", "lBoard", "Achivements", "Google", "mgames", "box");
 			oldMenu = new GameObject("menu").AddComponent<menu>();
 			oldMenu.GsignedIn = new Texture2D();
 		});
-		Host.Load("Menu");
-		Host.Frame();
 	}
 
 	[Theory]

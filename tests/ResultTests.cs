@@ -13,7 +13,7 @@ public class ResultTests : GameTest
 	{
 		JControlledCar.currentlevel = level;
 		JControlledCar.timeseconds = seconds;
-		Host.Scene("levelcomplete", () =>
+		Open("levelcomplete", () =>
 		{
 			new GameObject("gameConfigs").AddComponent<gameConfigs>();
 			Sounds();
@@ -24,8 +24,6 @@ public class ResultTests : GameTest
 			complete.star3 = Gui("s3");
 			complete.LevelCmpltFrame = Gui("frame");
 		});
-		Host.Load("levelcomplete");
-		Host.Frame();
 	}
 
 	[Theory]
@@ -124,13 +122,11 @@ public class ResultTests : GameTest
 
 	void Win()
 	{
-		Host.Scene("GAMEWIN", () =>
+		Open("GAMEWIN", () =>
 		{
 			Panel(Common.Concat(Stars).ToArray());
 			new GameObject("gameWin").AddComponent<gameWin>().GsignedIn = new Texture2D { name = "signed in" };
 		});
-		Host.Load("GAMEWIN");
-		Host.Frame();
 	}
 
 	[Fact]
@@ -168,15 +164,13 @@ public class ResultTests : GameTest
 
 	void Fail()
 	{
-		Host.Scene("levelfail", () =>
+		Open("levelfail", () =>
 		{
 			new GameObject("gameConfigs").AddComponent<gameConfigs>();
 			Sounds();
 			Panel(Common.Concat(Stars).Concat(new[] { "Setting_Bg" }).ToArray());
 			new GameObject("levelfail").AddComponent<levelfail>();
 		});
-		Host.Load("levelfail");
-		Host.Frame();
 	}
 
 	[Fact]

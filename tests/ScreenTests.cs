@@ -11,7 +11,7 @@ public class ScreenTests : GameTest
 
 	void BusScene()
 	{
-		Host.Scene("TruckSelection", () =>
+		Open("TruckSelection", () =>
 		{
 			Gui("bgFadeObj").gameObject.AddComponent<BgFade>();
 			buses = new GameObject("BusSelection").AddComponent<BusSelection>();
@@ -27,8 +27,6 @@ public class ScreenTests : GameTest
 			buses.TruckLocks = new[] { Gui("lock2"), Gui("lock3"), Gui("lock4"), Gui("lock5") };
 			for (int i = 1; i <= 5; i++) Box("Bus_" + i, new Vector3(i * 5 - 15, 0, 10));
 		});
-		Host.Load("TruckSelection");
-		Host.Frame();
 	}
 
 	void TapBus(int n)
@@ -92,14 +90,12 @@ public class ScreenTests : GameTest
 
 	void LevelScene()
 	{
-		Host.Scene("LEVELSELECTION", () =>
+		Open("LEVELSELECTION", () =>
 		{
 			MainCamera();
 			for (int i = 1; i <= 10; i++) Box("Level" + i, new Vector3(i * 5, 0, 10));
 			new GameObject("Levelselection").AddComponent<Levelselection>();
 		});
-		Host.Load("LEVELSELECTION");
-		Host.Frame();
 	}
 
 	void TapLevel(int n)
@@ -162,14 +158,12 @@ public class ScreenTests : GameTest
 	[Fact]
 	public void SettingsLaysOutAndGoesHomeAfterTheFade()
 	{
-		Host.Scene("settingsnew", () =>
+		Open("settingsnew", () =>
 		{
 			Panel("BG", "BG1", "vehicle", "title", "mute", "home", "mgames", "setting", "innerbox", "lvltext", "leveltext", "lBorad", "google", "Achievements", "gplus", "copyright", "webaddress");
 			Gui("bgFadeObj").gameObject.AddComponent<BgFade>();
 			new GameObject("settingsnew").AddComponent<settingsnew>();
 		});
-		Host.Load("settingsnew");
-		Host.Frame();
 		Assert.Equal(new Rect(0, 0, 144, 83), GameObject.Find("home").guiTexture.pixelInset);
 		TapOn("mgames");
 		Assert.Equal(new[] { "market://search?q=JaltaTro" }, Host.Urls);
@@ -183,13 +177,11 @@ public class ScreenTests : GameTest
 	[Fact]
 	public void StoreScreenGoesHomeThroughLoading()
 	{
-		Host.Scene("Store", () =>
+		Open("Store", () =>
 		{
 			Panel("BG", "BG1", "title", "home", "mgames", "Noads", "trucks", "levels", "lock1", "lock2", "lock3");
 			new GameObject("Store").AddComponent<Store>();
 		});
-		Host.Load("Store");
-		Host.Frame();
 		Assert.Equal(new Rect(0, 0, 160, 80), GameObject.Find("lock1").guiTexture.pixelInset);
 		TapOn("mgames");
 		Assert.Equal(new[] { "market://search?q=JaltaTro" }, Host.Urls);
@@ -255,7 +247,7 @@ public class ScreenTests : GameTest
 	[Fact]
 	public void GameWonSizesItsTexturesAndAHeldHomeLoadsOnce()
 	{
-		Host.Scene("Menu 1", () =>
+		Open("Menu 1", () =>
 		{
 			GameWin win = new GameObject("GameWin").AddComponent<GameWin>();
 			win.Bg = Gui("Bg");
@@ -263,8 +255,6 @@ public class ScreenTests : GameTest
 			win.Panel = Gui("Panel");
 			win.Btn_Home = Gui("Home", 0.5f, 0.5f);
 		});
-		Host.Load("Menu 1");
-		Host.Frame();
 		GUITexture home = GameObject.Find("Home").guiTexture;
 		Assert.Equal(new Rect(0, 0, 144, 83), home.pixelInset);
 		Host.Press(home.GetScreenRect().center.x, home.GetScreenRect().center.y);
