@@ -75,6 +75,9 @@ public class ResultTests : GameTest
 		Assert.Equal(new[] { "runActions LEVELCOMPLETE", "hideGplusBar" }, gameConfigs.calls);
 		Host.Run(1f);
 		Assert.Equal(new[] { "com.example.passmsg.MainActivity.SHOWRATING" }, AndroidJavaClass.calls);
+		Complete(3, 10);
+		Host.Run(2.1f);
+		Assert.Single(AndroidJavaClass.calls);
 	}
 
 	[Fact]
