@@ -143,8 +143,6 @@ namespace UnityEngine
 		}
 	}
 
-	public enum Space { Self, World }
-
 	public class Transform : Component
 	{
 		Transform parentT;

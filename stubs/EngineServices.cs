@@ -8,8 +8,8 @@ using System.Collections.Generic;
 
 namespace UnityEngine
 {
-	public enum RuntimePlatform { LinuxPlayer, WindowsEditor, Android, IPhonePlayer }
-	public enum KeyCode { None, R, G, T, UpArrow, DownArrow, LeftArrow, RightArrow, PageUp, PageDown }
+	public enum RuntimePlatform { LinuxPlayer, Android }
+	public enum KeyCode { None, R, G, T, UpArrow, DownArrow, PageUp, PageDown }
 	public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
 
 	public struct Touch
@@ -138,7 +138,6 @@ namespace UnityEngine
 
 	public class GUIText : Behaviour
 	{
-		public string text;
 		public int fontSize;
 	}
 

@@ -361,7 +361,7 @@ public class DriveTests : GameTest
 		Host.Frame();
 		Vector3 toBus = GameObject.Find("truck").transform.position - cam.transform.position;
 		Assert.Equal(18f, new Vector3(toBus.x, 0, toBus.z).magnitude, 2);
-		Assert.Equal(1f, Vector3.Dot(toBus.normalized, cam.transform.rotation * Vector3.forward), 3);
+		Assert.True((toBus.normalized - cam.transform.rotation * Vector3.forward).magnitude < 1e-3f);
 		Host.Run(2f);
 		Assert.Equal(new[] { "00:02" }, Host.Labels);
 		JControlledCar.passcamera = true;
