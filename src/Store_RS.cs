@@ -149,7 +149,7 @@ public class Store_RS : MonoBehaviour {
 		    PlayerPrefs.GetString(gameEnum.Truck3UnLocked)=="true" &&
 		    PlayerPrefs.GetString(gameEnum.Truck4UnLocked)=="true" &&
 		    PlayerPrefs.GetString(gameEnum.Truck5UnLocked)=="true" &&
-		    PlayerPrefs.GetInt(gameEnum.LevelsUnlocked)==10)
+		    PlayerPrefs.GetInt(gameEnum.LevelsUnlocked)>=10)
 		{
 			Btn_Buy_UnLckAllTrucks.gameObject.SetActive(false);
 			Btn_Buy_UnLckLvlnTrucks.gameObject.SetActive(false);

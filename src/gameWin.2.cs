@@ -79,9 +79,9 @@ public class gameWin : MonoBehaviour
     
     void Start()
     {
-        
-        // Adds this level's score to the stored running total. levelscore stays 0 unless
-        // showRating has set it. GetInt returns 0 for a missing key, so the first win starts from
+        showRating();
+        // Adds this level's score, which showRating has just set, to the stored running total.
+        // GetInt returns 0 for a missing key, so the first win starts from
         // 0.
         PlayerPrefs.SetInt(gameEnum.Score, PlayerPrefs.GetInt(gameEnum.Score) + levelscore);
         // The unlocked count only ever rises. Replaying an earlier level cannot lower it.
@@ -162,8 +162,8 @@ public class gameWin : MonoBehaviour
         iTween.MoveTo(achiev.gameObject, iTween.Hash( "y",_achpos.y, "time",0.5, "delay",1, "easetype","easeOutQuint"));
         iTween.MoveTo(rateUs.gameObject, iTween.Hash( "y",_ratepos.y, "time",0.5, "delay",1, "easetype","easeOutQuint"));
 
-        // Only one star graphic slides in, checked in the order one, two, three. The flags are set
-        // only by showRating.
+        // Only one star graphic slides in, checked in the order one, two, three. showRating, called
+        // first in Start, has set the flags.
         if(draw1Stars)
         iTween.MoveTo(star1.gameObject, iTween.Hash( "y",_star1pos.y, "time",0.5, "delay",1, "easetype","easeOutQuint"));
 

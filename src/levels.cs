@@ -5,15 +5,12 @@ using UnityEngine;
 /// </summary>
 public class levels : MonoBehaviour 
 {
-	/// <summary>
-	/// Never assigned in this class, so it stays 0 and only level 1 opens.
-	/// </summary>
 	private int levelcompletecheck1;
 
 	// Use this for initialization
 	void Start () 
 	{
-		
+		levelcompletecheck1 = PlayerPrefs.GetInt(gameEnum.LevelsUnlocked);
 	}
 	
 	// Update is called once per frame

@@ -161,6 +161,7 @@ public class newsmoothfollow  : MonoBehaviour
 			transform.position = Vector3.Lerp(transform.position,driver1.transform.position,0.5f * Time.deltaTime);	
 			camviewvalue=-1;
 			Player1 = GameObject.Find("offflight").transform;
+			SmoothLookAt();
 		}
 		if(camviewvalue == 5)
 		{
@@ -210,7 +211,6 @@ public class newsmoothfollow  : MonoBehaviour
 		else if(camviewvalue == 3)
 		{
 			transform.camera.farClipPlane = 250f;
-			angle= 180f;
 			height = 12f;
 			distance = 18f;
 			Cam();

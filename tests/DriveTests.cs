@@ -190,9 +190,11 @@ public class DriveTests : GameTest
 		Assert.Equal(2, JControlledCar.camview);
 		Host.Tap(78, 744);
 		Assert.Equal(3, JControlledCar.camview);
+		Host.Run(15f);
+		float heading = Camera.main.transform.eulerAngles.y;
 		Host.Press(288, 742);
-		Host.Frame();
-		Assert.Equal(182f, newsmoothfollow.angle);
+		Host.Run(1f);
+		Assert.True(Mathf.DeltaAngle(heading, Camera.main.transform.eulerAngles.y) < -5f);
 		Host.Release();
 		Host.Frame();
 		Host.Tap(78, 744);
@@ -245,6 +247,8 @@ public class DriveTests : GameTest
 		Assert.Equal("pbox1", sign.material.mainTexture.name);
 		Host.Run(2.9f);
 		Assert.Equal("LEVEL2", Application.loadedLevelName);
+		Transform cam = Camera.main.transform;
+		Assert.True(((GameObject.Find("offflight").transform.position - cam.position).normalized - cam.rotation * Vector3.forward).magnitude < 0.05f);
 		Host.Run(0.2f);
 		Assert.Equal("levelcomplete", Application.loadedLevelName);
 	}

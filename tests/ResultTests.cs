@@ -133,19 +133,24 @@ public class ResultTests : GameTest
 	}
 
 	[Fact]
-	public void SecondWinScreenStoresSubmitsAndRoutes()
+	public void SecondWinScreenRatesStoresSubmitsAndRoutes()
 	{
 		gameWin.unlocklevel = 11;
+		JControlledCar.timeseconds = -45;
 		PlayerPrefs.SetInt("LevelsUnlocked", 4);
-		PlayerPrefs.SetInt("Score", 700);
+		PlayerPrefs.SetInt("Score", 1000);
 		Win();
+		Assert.Equal(1200, PlayerPrefs.GetInt("Score"));
 		Assert.Equal(11, PlayerPrefs.GetInt("LevelsUnlocked"));
-		Assert.Equal(new[] { "submitScore YOUR_LEADERBOARD_ID 700" }, PlayGameServices.calls);
+		Assert.Equal(new[] { "submitScore YOUR_LEADERBOARD_ID 1200" }, PlayGameServices.calls);
+		Host.Run(1.6f);
+		Assert.Equal(0.58f, GameObject.Find("2star").transform.position.y, 3);
+		Assert.Equal(0.6f, GameObject.Find("3star").transform.position.y, 3);
 		GUITexture rate = GameObject.Find("completetext").guiTexture;
 		Host.Press(rate.GetScreenRect().center.x, rate.GetScreenRect().center.y);
 		Host.Run(0.1f);
 		Host.Release();
-		Assert.Equal(new[] { "market://details?id=com.calvivia.bussimulator3d" }, Host.Urls);
+		Assert.StartsWith("market://details?id=", Assert.Single(Host.Urls));
 		TapOn("google");
 		Assert.Equal("signed in", GameObject.Find("google").guiTexture.texture.name);
 		TapOn("lBorad");

@@ -136,13 +136,14 @@ public class ScreenTests : GameTest
 	}
 
 	[Fact]
-	public void LevelMenuOpensOnlyLevelOne()
+	public void LevelMenuOpensTheUnlockedLevels()
 	{
+		PlayerPrefs.SetInt("LevelsUnlocked", 4);
 		new GameObject("levels").AddComponent<levels>();
-		Host.Tap(1280 / 3 + 80, 800 - 150);
+		Host.Tap(1280 / 3 + 80, 800 - 278);
 		Assert.Empty(Host.Loaded);
-		Host.Tap(1280 / 6 + 80, 800 - 150);
-		Assert.Equal("LEVEL1", Application.loadedLevelName);
+		Host.Tap(1280 / 6 + 80, 800 - 278);
+		Assert.Equal("LEVEL4", Application.loadedLevelName);
 	}
 
 	[Fact]
@@ -238,10 +239,10 @@ public class ScreenTests : GameTest
 		Assert.True(store.Btn_Buy_UnLckLvlnTrucks.gameObject.activeSelf);
 		Host.Reset();
 		PlayerPrefs.SetString("NoAds", "true");
-		PlayerPrefs.SetInt("LevelsUnlocked", 10);
+		PlayerPrefs.SetInt("LevelsUnlocked", 11);
 		foreach (string key in new[] { "bike1data", "bike2data", "bike3data", "bike4data" }) PlayerPrefs.SetString(key, "true");
 		store = StoreRS();
-		Assert.False(store.Btn_Buy_NoAds.gameObject.activeSelf || store.Btn_Buy_UnLckLvlnTrucks.gameObject.activeSelf);
+		Assert.False(store.Btn_Buy_NoAds.gameObject.activeSelf || store.Btn_Buy_UnLckLvlnTrucks.gameObject.activeSelf || store.Btn_Buy_UnLckAllTrucks.gameObject.activeSelf);
 	}
 
 	[Fact]
