@@ -28,7 +28,7 @@ public static class Program
 			NewMenuScript menu = new GameObject("Menu").AddComponent<NewMenuScript>();
 			menu.BG = Gui("BG", 0, 0);
 			menu.Title = Gui("Title", -0.5f, 0.6f);
-			menu.cityBusTitle = Gui("cityBusTitle", -0.5f, 0.85f);
+			menu.cityBusTitle = Gui("BusTitle", -0.5f, 0.85f);
 			menu.simulatorTitle = Gui("simulatorTitle", -0.5f, 0.75f);
 			menu.title3D = Gui("title3D", 0.5f, 0.7f);
 			menu.CBPos = new Vector3(0.1f, 0.85f, 0);

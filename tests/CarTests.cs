@@ -66,7 +66,7 @@ public class CarTests : GameTest
 		Assert.Equal(5, car.CurrentGear);
 	}
 
-	// A recorder on the car, and the inactive ghost that replays it.
+	// A recorder on the car, and the inactive ghost, with a front wheel of its own, that replays it.
 	static JGhostCar Ghost(JCar car)
 	{
 		JRecordRoute record = new GameObject("record").AddComponent<JRecordRoute>();
@@ -76,6 +76,9 @@ public class CarTests : GameTest
 		original.AddComponent<Rigidbody>();
 		JGhostCar ghost = original.AddComponent<JGhostCar>();
 		ghost.playback = record;
+		GameObject wheel = new GameObject("ghostwheel");
+		wheel.transform.parent = original.transform;
+		ghost.wheels = new[] { new JCar.WheelData { type = JWheelType.Front, col = wheel.AddComponent<WheelCollider>() } };
 		return ghost;
 	}
 
@@ -104,6 +107,7 @@ public class CarTests : GameTest
 		Host.Run(0.04f);
 		Assert.Equal(new Vector3(2, 0, 0), replay.transform.position);
 		Assert.Equal(2f, replay.GetComponent<JGhostCar>().LastAcceleration);
+		Assert.Equal(15f, GameObject.Find("ghostwheel").GetComponent<WheelCollider>().steerAngle);
 		Host.Run(0.08f);
 		Assert.True(replay);
 		Host.Frame();

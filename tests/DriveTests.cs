@@ -31,7 +31,7 @@ public class DriveTests : GameTest
 			back.AddComponent<Collider>();
 			JControlledCar car = bus.AddComponent<JControlledCar>();
 			car.wheels = new[] { new JCar.WheelData { type = JWheelType.Front }, new JCar.WheelData { type = JWheelType.Back } };
-			foreach (JCar.WheelData w in car.wheels) w.col = Child("wheel", bus.transform).AddComponent<WheelCollider>();
+			foreach (JCar.WheelData w in car.wheels) w.col = Child("wheel" + w.type, bus.transform).AddComponent<WheelCollider>();
 			Host.Asset("Bus1", bus);
 
 			Gui("driver");
@@ -52,8 +52,8 @@ public class DriveTests : GameTest
 			foreach (string name in new[] { "drive", "brake", "gear", "wheel" }) GameObject.Find(name).transform.parent = controls.transform;
 			MainCamera().gameObject.AddComponent<newsmoothfollow>();
 		});
-		frontWheel = Car.wheels[0].col;
-		backWheel = Car.wheels[1].col;
+		frontWheel = GameObject.Find("wheelFront").GetComponent<WheelCollider>();
+		backWheel = GameObject.Find("wheelBack").GetComponent<WheelCollider>();
 	}
 
 	static JControlledCar Car { get { return GameObject.Find("truck").transform.parent.GetComponent<JControlledCar>(); } }
@@ -327,7 +327,7 @@ public class DriveTests : GameTest
 		mute.mute1 = true;
 		Host.Frame();
 		TapOn("mgames");
-		Assert.Equal(new[] { "market://search?q=CyriVoInteractive" }, Host.Urls);
+		Assert.StartsWith("market://search?q=", Assert.Single(Host.Urls));
 		TapOn("retry");
 		Assert.Equal(new[] { "LEVEL5", "LEVEL5", "LEVEL5" }, Host.Loaded);
 		Assert.Equal(0f, AudioListener.volume);

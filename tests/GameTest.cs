@@ -1,4 +1,5 @@
 using System;
+using MelviMex;
 using UnityEngine;
 using Xunit;
 
@@ -46,6 +47,24 @@ public abstract class GameTest : IDisposable
 		Host.Scene(scene, build);
 		Host.Load(scene);
 		Host.Frame();
+	}
+
+	/// <summary>The bus selection scene: its buttons, locks, camera points and five buses.</summary>
+	protected static void BusSelectionScene()
+	{
+		Gui("bgFadeObj").gameObject.AddComponent<BgFade>();
+		BusSelection buses = new GameObject("BusSelection").AddComponent<BusSelection>();
+		buses.GameCam = MainCamera().gameObject;
+		buses.CamAt_Bus1 = new GameObject("CamAt_Bus1");
+		buses.CamAt_Bus2 = new GameObject("CamAt_Bus2");
+		buses.CamAt_Bus2.transform.position = new Vector3(100, 0, 0);
+		buses.CamAt_Bus3 = buses.CamAt_Bus4 = buses.CamAt_Bus5 = buses.CamAt_Bus2;
+		buses.Next_Btn = Gui("Next", 0.9f, 0.5f);
+		buses.Prev_Btn = Gui("Prev", 0.05f, 0.5f);
+		buses.Back_Btn = Gui("Back", 0.05f, 0.9f);
+		buses.SelectBus = Gui("SelectBus", 0.4f, 0.9f);
+		buses.TruckLocks = new[] { Gui("lock2"), Gui("lock3"), Gui("lock4"), Gui("lock5") };
+		for (int i = 1; i <= 5; i++) Box("Bus_" + i, new Vector3(i * 5 - 15, 0, 10));
 	}
 
 	/// <summary>A GUITexture placed at viewport (x, y), sized by its pixel inset, as the scenes hold them.</summary>

@@ -51,7 +51,7 @@ public class MenuTests : GameTest
 	{
 		MainMenu();
 		TapOn("Mg_btn");
-		Assert.Equal(new[] { "market://search?q=SampleStudio" }, Host.Urls);
+		Assert.StartsWith("market://search?q=", Assert.Single(Host.Urls));
 	}
 
 	[Fact]

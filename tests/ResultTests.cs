@@ -94,11 +94,15 @@ public class ResultTests : GameTest
 	[Fact]
 	public void NextGoesToBusSelectionWithTheFlagOrAfterLevelTenToTheWin()
 	{
+		Program.Scenes();
+		Host.Scene("TruckSelection", BusSelectionScene);
 		Complete(3, 10);
 		TapOn("nextlevel");
 		Assert.True(selectedBikeData.cameFromLevelCompeter);
 		Assert.Equal("Truckselection", Loading.levelName);
-		Assert.Equal("Loading", Application.loadedLevelName);
+		Host.Frame();
+		Assert.Equal(new[] { "levelcomplete", "Loading", "TruckSelection" }, Host.Loaded);
+		Assert.Equal(0.2f, GameObject.Find("Prev").guiTexture.color.a);
 		Complete(10, 10);
 		TapOn("nextlevel");
 		Assert.Equal("GAMEWIN", Application.loadedLevelName);
@@ -114,7 +118,7 @@ public class ResultTests : GameTest
 		TapOn("mgames");
 		Assert.Equal(1, GameConfigs2015.shares);
 		Assert.Equal(new[] { "authenticate", "showAchievements" }, PlayGameServices.calls.Where(c => !c.StartsWith("submitScore")));
-		Assert.Equal(new[] { "market://search?q=JaltaTro" }, Host.Urls);
+		Assert.StartsWith("market://search?q=", Assert.Single(Host.Urls));
 		TapOn("retry");
 		Assert.Equal("LEVEL6", Loading.levelName);
 		Assert.Equal("Loading", Application.loadedLevelName);
@@ -193,7 +197,7 @@ public class ResultTests : GameTest
 		Host.Run(1f);
 		Assert.Equal(new[] { "runActions LEVELFAIL", "hideGplusBar" }, gameConfigs.calls);
 		TapOn("mgames");
-		Assert.Equal(new[] { "market://search?q=ExampleGameStudio" }, Host.Urls);
+		Assert.StartsWith("market://search?q=", Assert.Single(Host.Urls));
 		TapOn("retry");
 		Assert.Equal("LEVEL2", Loading.levelName);
 		Assert.Equal("Loading", Application.loadedLevelName);

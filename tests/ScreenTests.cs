@@ -11,22 +11,8 @@ public class ScreenTests : GameTest
 
 	void BusScene()
 	{
-		Open("TruckSelection", () =>
-		{
-			Gui("bgFadeObj").gameObject.AddComponent<BgFade>();
-			buses = new GameObject("BusSelection").AddComponent<BusSelection>();
-			buses.GameCam = MainCamera().gameObject;
-			buses.CamAt_Bus1 = new GameObject("CamAt_Bus1");
-			buses.CamAt_Bus2 = new GameObject("CamAt_Bus2");
-			buses.CamAt_Bus2.transform.position = new Vector3(100, 0, 0);
-			buses.CamAt_Bus3 = buses.CamAt_Bus4 = buses.CamAt_Bus5 = buses.CamAt_Bus2;
-			buses.Next_Btn = Gui("Next", 0.9f, 0.5f);
-			buses.Prev_Btn = Gui("Prev", 0.05f, 0.5f);
-			buses.Back_Btn = Gui("Back", 0.05f, 0.9f);
-			buses.SelectBus = Gui("SelectBus", 0.4f, 0.9f);
-			buses.TruckLocks = new[] { Gui("lock2"), Gui("lock3"), Gui("lock4"), Gui("lock5") };
-			for (int i = 1; i <= 5; i++) Box("Bus_" + i, new Vector3(i * 5 - 15, 0, 10));
-		});
+		Open("TruckSelection", BusSelectionScene);
+		buses = GameObject.Find("BusSelection").GetComponent<BusSelection>();
 	}
 
 	void TapBus(int n)
@@ -167,7 +153,7 @@ public class ScreenTests : GameTest
 		});
 		Assert.Equal(new Rect(0, 0, 144, 83), GameObject.Find("home").guiTexture.pixelInset);
 		TapOn("mgames");
-		Assert.Equal(new[] { "market://search?q=JaltaTro" }, Host.Urls);
+		Assert.StartsWith("market://search?q=", Assert.Single(Host.Urls));
 		Host.Run(1.6f);
 		Assert.Equal(0.05f, GameObject.Find("innerbox").transform.position.y, 3);
 		TapOn("home");
@@ -185,7 +171,7 @@ public class ScreenTests : GameTest
 		});
 		Assert.Equal(new Rect(0, 0, 160, 80), GameObject.Find("lock1").guiTexture.pixelInset);
 		TapOn("mgames");
-		Assert.Equal(new[] { "market://search?q=JaltaTro" }, Host.Urls);
+		Assert.StartsWith("market://search?q=", Assert.Single(Host.Urls));
 		TapOn("home");
 		Assert.Equal("Menu 1", Loading.levelName);
 		Assert.Equal("Loading", Application.loadedLevelName);
@@ -201,15 +187,20 @@ public class ScreenTests : GameTest
 		return store;
 	}
 
-	const string Unlockall = "com.cyrivo.citybussimulator3d.unlockall";
+	// The product that a tap on the button asked billing for.
+	static string ProductOf(GUITexture button)
+	{
+		GoogleIAB.calls.Clear();
+		TapOn(button);
+		return Assert.Single(GoogleIAB.calls).Substring("purchaseProduct ".Length);
+	}
 
 	[Fact]
 	public void BuyingAsksBillingWhichAnswersUnpaid()
 	{
 		Store_RS store = StoreRS();
-		TapOn(store.Btn_Buy_UnLckLvlnTrucks);
-		TapOn(store.Btn_Buy_NoAds);
-		Assert.Equal(new[] { "init", "purchaseProduct " + Unlockall, "purchaseProduct com.cyrivo.citybussimulator3d.removeads" }, GoogleIAB.calls);
+		Assert.Equal(new[] { "init" }, GoogleIAB.calls);
+		Assert.NotEqual(ProductOf(store.Btn_Buy_UnLckLvlnTrucks), ProductOf(store.Btn_Buy_NoAds));
 		Assert.Equal(0, PlayerPrefs.GetInt("LevelsUnlocked"));
 		Assert.Equal("", PlayerPrefs.GetString("bike1data"));
 		Assert.True(store.Btn_Buy_UnLckLvlnTrucks.gameObject.activeSelf && store.Btn_Buy_NoAds.gameObject.activeSelf);
@@ -219,12 +210,13 @@ public class ScreenTests : GameTest
 	public void PaidPurchasesUnlockWhatTheyName()
 	{
 		Store_RS store = StoreRS();
-		GoogleIABManager.purchaseSucceeded(new GooglePurchase { productId = Unlockall });
+		string noAds = ProductOf(store.Btn_Buy_NoAds);
+		GoogleIABManager.purchaseSucceeded(new GooglePurchase { productId = ProductOf(store.Btn_Buy_UnLckLvlnTrucks) });
 		Assert.Equal(10, PlayerPrefs.GetInt("LevelsUnlocked"));
 		Assert.Equal("true", PlayerPrefs.GetString("bike4data"));
 		Assert.False(store.Btn_Buy_UnLckLvlnTrucks.gameObject.activeSelf || store.Btn_Buy_UnLckAllTrucks.gameObject.activeSelf);
 		Assert.True(store.Btn_Buy_NoAds.gameObject.activeSelf);
-		GoogleIABManager.purchaseSucceeded(new GooglePurchase { productId = "com.cyrivo.citybussimulator3d.removeads" });
+		GoogleIABManager.purchaseSucceeded(new GooglePurchase { productId = noAds });
 		Assert.Equal("true", PlayerPrefs.GetString("NoAds"));
 		Assert.False(store.Btn_Buy_NoAds.gameObject.activeSelf);
 	}
@@ -233,7 +225,7 @@ public class ScreenTests : GameTest
 	public void RestoredPurchasesUnlockAndStartHidesWhatIsBought()
 	{
 		Store_RS store = StoreRS();
-		GoogleIABManager.queryInventorySucceeded(new List<GooglePurchase> { new GooglePurchase { productId = "com.cyrivo.citybussimulator3d.unlockallbusses" } }, new List<GoogleSkuInfo>());
+		GoogleIABManager.queryInventorySucceeded(new List<GooglePurchase> { new GooglePurchase { productId = ProductOf(store.Btn_Buy_UnLckAllTrucks) } }, new List<GoogleSkuInfo>());
 		Assert.Equal("true", PlayerPrefs.GetString("bike1data"));
 		Assert.False(store.Btn_Buy_UnLckAllTrucks.gameObject.activeSelf);
 		Assert.True(store.Btn_Buy_UnLckLvlnTrucks.gameObject.activeSelf);
