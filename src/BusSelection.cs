@@ -181,8 +181,9 @@ public class BusSelection : MonoBehaviour
 			}	
 		}
 
-		// The ray uses the current mouse position, so a tap on a button can also select a bus
-		// behind it.
+		// A tap on a button only works that button; it does not also select a bus behind it.
+		if(Back_Btn.GetScreenRect().Contains(position) || Next_Btn.GetScreenRect().Contains(position) || Prev_Btn.GetScreenRect().Contains(position))
+			return;
 		ray = Camera.main.ScreenPointToRay(Input.mousePosition);
 		if(Physics.Raycast(ray, out hit, 200))
 		{

@@ -259,7 +259,7 @@ public class JControlledCar : JCar
 		
 		levelname=Application.loadedLevelName;
 		// Levels 3, 7 and 10 are night levels: bus lights on and night textures for the rotate
-		// buttons. These textures are loaded nowhere else.
+		// buttons. Other levels get the day textures.
 		if(currentlevel==3 || currentlevel==7 || currentlevel==10){
 			crotate=Resources.Load("rotatenight") as Texture2D;
 			acrotate=Resources.Load("rotate1night") as Texture2D;
@@ -267,7 +267,8 @@ public class JControlledCar : JCar
 			light1.gameObject.SetActive(true);
 		}
 		else{
-			
+			crotate=Resources.Load("rotate") as Texture2D;
+			acrotate=Resources.Load("rotate1") as Texture2D;
 			light1.gameObject.SetActive(false);
 		}
 		
@@ -384,9 +385,10 @@ public class JControlledCar : JCar
 		}
 		
 		// True whenever destinaion1 is set, whatever the other two flags are. The stop completes
-		// only when both the front and back checkers report this stop's markers.
+		// only when both the front and back checkers report this stop's markers, and starts once:
+		// ctrl stays 1 until the wait ends and the marker goes off.
 		if((destinaion1 && !destinaion2 && !destinaion3)||(destinaion1 && destinaion2 && !destinaion3)||(destinaion1 &&!destinaion2 && destinaion3)||(destinaion1 && destinaion2 && destinaion3)){
-			if((frontcheck.isfront=="checkfront1" && backcheck.isback=="checkback1")||backcheck.isback=="checkback1" && frontcheck.isfront=="checkfront1"){
+			if(ctrl==0 && ((frontcheck.isfront=="checkfront1" && backcheck.isback=="checkback1")||backcheck.isback=="checkback1" && frontcheck.isfront=="checkfront1")){
 				// Cleared before starting the coroutine so this frame does not start it twice.
 				destinaion1=false;
 				StartCoroutine(waitforpassengers1(6));
@@ -397,7 +399,7 @@ public class JControlledCar : JCar
 			
 		}
 		if((destinaion2 && !destinaion1 && !destinaion3)||(destinaion2 && !destinaion1 && destinaion3)||(destinaion2 && destinaion1 && !destinaion3)||(destinaion2 && destinaion1 && destinaion3)){
-			if((frontcheck.isfront=="checkfront2" && backcheck.isback=="checkback2")||backcheck.isback=="checkback2" && frontcheck.isfront=="checkfront2")
+			if(cntrl2==0 && ((frontcheck.isfront=="checkfront2" && backcheck.isback=="checkback2")||backcheck.isback=="checkback2" && frontcheck.isfront=="checkfront2"))
 			{
 				destinaion2=false;
 				StartCoroutine(waitforpassengers2(6));
@@ -407,7 +409,7 @@ public class JControlledCar : JCar
 			
 		}
 		if((!destinaion2 && !destinaion1 && destinaion3)||(destinaion2 && !destinaion1 && destinaion3)||(!destinaion2 && destinaion1 && destinaion3)||(destinaion2 && destinaion1 && destinaion3)){
-			if((frontcheck.isfront=="checkfront3" && backcheck.isback=="checkback3")||backcheck.isback=="checkback3" && frontcheck.isfront=="checkfront3"){
+			if(cntrl3==0 && ((frontcheck.isfront=="checkfront3" && backcheck.isback=="checkback3")||backcheck.isback=="checkback3" && frontcheck.isfront=="checkfront3")){
 				destinaion3=false;
 				StartCoroutine(waitforpassengers3(6));
 				
@@ -416,7 +418,7 @@ public class JControlledCar : JCar
 			
 		}else if(!destinaion1 && !destinaion2 && !destinaion3){
 			
-			if((frontcheck.isfront=="checkfrontfinal" && backcheck.isback=="checkbackfinal")|| backcheck.isback=="checkbackfinal" && frontcheck.isfront=="checkfrontfinal"){
+			if(ctrlf==0 && ((frontcheck.isfront=="checkfrontfinal" && backcheck.isback=="checkbackfinal")|| backcheck.isback=="checkbackfinal" && frontcheck.isfront=="checkfrontfinal")){
 				levelcomplete=true;
 				rearcamera.gameObject.SetActive(false);
 				StartCoroutine(wait(3f));

@@ -138,7 +138,7 @@ public class Levelselection : MonoBehaviour
                     
                  }  
                  if(hit.transform.name == "Level8" && PlayerPrefs.GetInt(gameEnum.LevelsUnlocked)>=8){
-                       level7.transform.renderer.material .mainTexture =after;
+                       level8.transform.renderer.material .mainTexture =after;
                        selectedbike="LEVEL8"; goToOtherLevel();
                     
                  }   

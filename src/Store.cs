@@ -109,9 +109,9 @@ public class Store : MonoBehaviour
         iTween.MoveTo(noads.gameObject, iTween.Hash( "y", _noadspos.y, "time", 0.75, "delay", 1, "easetype", "easeOutQuint"));
         iTween.MoveTo(trucks.gameObject, iTween.Hash( "y", _truckspos.y, "time", 0.75, "delay", 1, "easetype", "easeOutQuint"));
         iTween.MoveTo(levels.gameObject, iTween.Hash( "y", _levelspos.y, "time", 0.75, "delay", 1, "easetype", "easeOutQuint"));
-        // This second MoveTo drives only x, so it runs alongside the y move above. It settles much
-        // later, at 4s.
-        iTween.MoveTo(title.gameObject, iTween.Hash( "x",_lvltxtpos.x, "time",3.5, "delay", 0.5, "easetype","easeoutelastic"));
+        // This second MoveTo replaces the y move above when it begins at 0.5s, so it carries the
+        // same y target. It settles much later, at 4s.
+        iTween.MoveTo(title.gameObject, iTween.Hash( "x",_lvltxtpos.x, "y",_titlePos.y, "time",3.5, "delay", 0.5, "easetype","easeoutelastic"));
         iTween.MoveTo(lockTex1.gameObject, iTween.Hash( "y", _lock1pos.y, "time", 0.75, "delay", 1, "easetype", "easeOutQuint"));
         iTween.MoveTo(lockTex2.gameObject, iTween.Hash( "y", _lock2pos.y, "time", 0.75, "delay", 1, "easetype", "easeOutQuint"));
         iTween.MoveTo(lockTex3.gameObject, iTween.Hash( "y", _lock3pos.y, "time", 0.75, "delay", 1, "easetype", "easeOutQuint"));
@@ -124,9 +124,9 @@ public class Store : MonoBehaviour
 
 
 
-        // GetMouseButton is true on every frame the touch is held, so a held press hits the same
-        // button again each frame.
-        if (Input.GetMouseButton(0))
+        // GetMouseButtonDown is true only on the frame the touch begins, so a held press hits a
+        // button once.
+        if (Input.GetMouseButtonDown(0))
         {
 
             // While the more-games web view is open, taps are ignored so they do not reach the

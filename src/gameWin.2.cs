@@ -240,7 +240,7 @@ public class gameWin : MonoBehaviour
             totalSeconds = 2.0f;
         }
 
-        if (Input.GetMouseButton(0))
+        if (Input.GetMouseButtonDown(0))
         {
 
             if (WebViewTest.ismoreGamesShowing)
@@ -313,8 +313,8 @@ public class gameWin : MonoBehaviour
             Application.LoadLevel("Menu");
         }
 
-        // rateUsclicked stops a held touch from opening the store page on every frame. The other
-        // buttons have no such guard and repeat while held.
+        // Update acts only on the press, so a held touch works each button once; rateUsclicked
+        // also keeps the store page from opening a second time.
         if (rateUs.GetScreenRect().Contains(position) && rateUsclicked == false)
         {
             Application.OpenURL("market://details?id=com.calvivia.bussimulator3d");
@@ -323,8 +323,8 @@ public class gameWin : MonoBehaviour
 
         if (google.GetScreenRect().Contains(position))
         {
-            // Authentication is started on each frame the button is held. Success comes back
-            // through authenticationSucceededEvent.
+            // Authentication is started once per press. Success comes back through
+            // authenticationSucceededEvent.
             PlayGameServices.authenticate();
         }
 

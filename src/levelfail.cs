@@ -208,9 +208,9 @@ public class levelfail: MonoBehaviour
 
 	void Update ()
 	{
-		// GetMouseButton is true on every frame the button is held, so a held tap on home or retry
-		// fires the sound and scene load again each frame until the scene changes.
-		if (Input.GetMouseButton (0))
+		// GetMouseButtonDown is true only on the frame the press begins, so a held tap on home or
+		// retry fires the sound and scene load once.
+		if (Input.GetMouseButtonDown (0))
 		{
 			// While the more-games view is showing, taps are ignored so they do not reach the
 			// buttons beneath it.

@@ -154,9 +154,9 @@ public class menu : MonoBehaviour
 	
 	private void Update()
 	{
-		// GetMouseButton reports a held button, so MovementControl runs every frame while the
-		// press lasts.
-		if(Input.GetMouseButton(0))
+		// GetMouseButtonDown reports only the press, so MovementControl runs once however long
+		// the press lasts.
+		if(Input.GetMouseButtonDown(0))
 		{
 			// Menu input is ignored while the more-games web view is open.
 			if (WebViewTest.ismoreGamesShowing)

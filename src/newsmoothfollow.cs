@@ -280,7 +280,7 @@ public class newsmoothfollow  : MonoBehaviour
 			displayMinutes = Math.Abs(roundedRestSeconds / 60);
 				text = string.Format("{0:00}:{1:00}", displayMinutes, displaySeconds );
 
-			GUI.Label(new Rect(Screen.width +100, Screen.height/20, Screen.width/3, Screen.height/3),text,myStyle);
+			GUI.Label(new Rect(Screen.width/2 -100, Screen.height/20, Screen.width/3, Screen.height/3),text,myStyle);
 		}
 	}
 	

@@ -63,8 +63,8 @@ public class pausescreen : MonoBehaviour
 				return;
 			MovementControl(Input.mousePosition);
 			
-			// This branch runs only when the ray hits a collider within 1000 units. Close, home
-			// and more games are already handled by rect above.
+			// This branch runs only when the ray hits a collider within 1000 units. Close, home,
+			// retry and more games are already handled by rect above.
 			if (Physics.Raycast (ray,out hit,1000)){
 				
 				if (homeBtn.HitTest (Input.mousePosition)){
@@ -113,7 +113,17 @@ public class pausescreen : MonoBehaviour
 	private void MovementControl(Vector2 position){
 		if(resetBtn.GetScreenRect().Contains(position))
 		{
-			
+			Application.LoadLevel(Application.loadedLevel);
+			newsmoothfollow.showbtns=false;
+			Time.timeScale = 1;
+			if (!mute.mute1)
+			  {
+				AudioListener.volume=1f;
+			  }
+			  else
+			  {
+				AudioListener.volume=0f;
+			  }
 		}
 		
 		if(closeBtn.GetScreenRect().Contains(position))

@@ -156,9 +156,9 @@ private GUITexture vehicle;
  }
  void Update()
  {
-        // This is true on every frame the button is held, not only on the press. Input is ignored
+        // This is true only on the press, not on every frame the button is held. Input is ignored
         // while WebViewTest.ismoreGamesShowing is set.
-        if (Input.GetMouseButton(0)) {
+        if (Input.GetMouseButtonDown(0)) {
         if (!WebViewTest.ismoreGamesShowing) {
                 MovementControl(Input.mousePosition);
         }

@@ -129,7 +129,7 @@ public class smooth : MonoBehaviour {
   displayMinutes = System.Math.Abs(roundedRestSeconds / 60);
   text = string.Format("{0:00}:{1:00}", displayMinutes, displaySeconds);
   // Display the counter on screen
-  GUI.Label(new Rect(Screen.width/2-100, Screen.height/20, 100, 50), text);
+  GUI.Label(new Rect(Screen.width/2-100, Screen.height/20, 100, 50), text, guiStyle);
  }
  // Use this for resetting the Reset-Timer
  public static void ResetTimer(){

@@ -7,8 +7,7 @@ public class spark : MonoBehaviour {
     void Start()
     {
         parent = GameObject.Find("truck");
-        // n counts the children of "truck", read once. The loop indexes the colliding object's
-        // children with it, so that object needs at least n children.
+        // n counts the children of "truck", read once. The loop names each of those children.
         n = parent.transform.childCount;
 	}
 	void  Update (){
@@ -23,7 +22,7 @@ public class spark : MonoBehaviour {
       {
        print("spark hit"+col.gameObject.name);
       }
-       print("spark"+col.gameObject.transform.GetChild(i).name);
+       print("spark"+parent.transform.GetChild(i).name);
       }
 
  }

@@ -162,11 +162,15 @@ namespace UnityEngine
 	{
 		static bool Under(Rect r) { Vector3 m = Input.mousePosition; return r.Contains(new Vector2(m.x, Screen.height - m.y)); }
 
+		// What is drawn off the screen is not seen.
+		static bool OnScreen(Rect r) { return r.x < Screen.width && r.x + r.width > 0 && r.y < Screen.height && r.y + r.height > 0; }
+		static void Draw(Texture image) { if (image != null) Host.Images.Add(image); }
+
 		public static bool Button(Rect position, string text) { return Input.GetMouseButtonDown(0) && Under(position); }
-		public static bool Button(Rect position, Texture image, GUIStyle style) { return Input.GetMouseButtonDown(0) && Under(position); }
-		public static bool RepeatButton(Rect position, Texture image, GUIStyle style) { return Input.GetMouseButton(0) && Under(position); }
-		public static void Label(Rect position, string text) { Host.Labels.Add(text); }
-		public static void Label(Rect position, string text, GUIStyle style) { Host.Labels.Add(text); }
+		public static bool Button(Rect position, Texture image, GUIStyle style) { Draw(image); return Input.GetMouseButtonDown(0) && Under(position); }
+		public static bool RepeatButton(Rect position, Texture image, GUIStyle style) { Draw(image); return Input.GetMouseButton(0) && Under(position); }
+		public static void Label(Rect position, string text) { if (OnScreen(position)) Host.Labels.Add(text); }
+		public static void Label(Rect position, string text, GUIStyle style) { if (OnScreen(position)) Host.Labels.Add(text); }
 	}
 
 	public struct Ray

@@ -190,6 +190,8 @@ public class DriveTests : GameTest
 		Assert.Equal(2, JControlledCar.camview);
 		Host.Tap(78, 744);
 		Assert.Equal(3, JControlledCar.camview);
+		// The camera button and both rotate buttons are drawn.
+		Assert.Equal(3, Host.Images.Count);
 		Host.Run(15f);
 		float heading = Camera.main.transform.eulerAngles.y;
 		Host.Press(288, 742);
@@ -328,6 +330,7 @@ public class DriveTests : GameTest
 		Host.Frame();
 		TapOn("mgames");
 		Assert.StartsWith("market://search?q=", Assert.Single(Host.Urls));
+		GameObject.Find("wall").SetActive(false);
 		TapOn("retry");
 		Assert.Equal(new[] { "LEVEL5", "LEVEL5", "LEVEL5" }, Host.Loaded);
 		Assert.Equal(0f, AudioListener.volume);

@@ -95,6 +95,16 @@ public abstract class GameTest : IDisposable
 		Host.Tap(c.x, c.y);
 	}
 
+	/// <summary>A press held on the named texture for several frames, then released.</summary>
+	protected static void HoldOn(string name)
+	{
+		Vector2 c = GameObject.Find(name).guiTexture.GetScreenRect().center;
+		Host.Press(c.x, c.y);
+		Host.Run(0.1f);
+		Host.Release();
+		Host.Frame();
+	}
+
 	protected static void Sounds()
 	{
 		SoundsScript sounds = new GameObject("SoundsScript").AddComponent<SoundsScript>();

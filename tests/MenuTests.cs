@@ -117,7 +117,7 @@ public class MenuTests : GameTest
 		Assert.True(GSConfig.isSignG);
 		Assert.Same(oldMenu.GsignedIn, google.texture);
 		Assert.True(board.activeSelf && achievements.activeSelf);
-		TapOn(board.guiTexture);
+		HoldOn("lBoard");
 		TapOn(achievements.guiTexture);
 		Assert.Equal(new[] { "showLeaderboard YOUR_LEADERBOARD_ID", "showAchievements" }, PlayGameServices.calls.Skip(1));
 	}

@@ -111,15 +111,11 @@ public class PropTests : GameTest
 	}
 
 	[Fact]
-	public void SparksNameTheChildrenOfWhatHits()
+	public void SparksNameTheTrucksChildrenWhateverHits()
 	{
 		GameObject truck = new GameObject("truck");
 		GameObject other = new GameObject("wall");
-		foreach (string name in new[] { "a", "b" })
-		{
-			new GameObject("part").transform.parent = truck.transform;
-			new GameObject(name).transform.parent = other.transform;
-		}
+		foreach (string name in new[] { "a", "b" }) new GameObject(name).transform.parent = truck.transform;
 		new GameObject("spark").AddComponent<spark>();
 		Host.Frame();
 		GameObject.Find("spark").SendMessage("OnCollisionEnter", new Collision(other));

@@ -150,10 +150,7 @@ public class ResultTests : GameTest
 		Host.Run(1.6f);
 		Assert.Equal(0.58f, GameObject.Find("2star").transform.position.y, 3);
 		Assert.Equal(0.6f, GameObject.Find("3star").transform.position.y, 3);
-		GUITexture rate = GameObject.Find("completetext").guiTexture;
-		Host.Press(rate.GetScreenRect().center.x, rate.GetScreenRect().center.y);
-		Host.Run(0.1f);
-		Host.Release();
+		HoldOn("completetext");
 		Assert.StartsWith("market://details?id=", Assert.Single(Host.Urls));
 		TapOn("google");
 		Assert.Equal("signed in", GameObject.Find("google").guiTexture.texture.name);

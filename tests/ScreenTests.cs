@@ -27,7 +27,11 @@ public class ScreenTests : GameTest
 	{
 		BusScene();
 		Assert.Equal(0.2f, buses.Prev_Btn.color.a);
+		// A locked bus behind the button is not picked.
+		Ray ray = Camera.main.ScreenPointToRay(buses.Next_Btn.GetScreenRect().center);
+		GameObject.Find("Bus_2").transform.position = ray.origin + ray.direction * 10;
 		TapOn(buses.Next_Btn);
+		Assert.Equal("TruckSelection", Application.loadedLevelName);
 		Assert.True(buses.Is_CamAt_Bus2 && !buses.Is_CamAt_Bus1);
 		Assert.True(buses.TruckLocks[0].gameObject.activeSelf);
 		Assert.True(buses.GameCam.transform.position.x > 0);
@@ -152,7 +156,7 @@ public class ScreenTests : GameTest
 			new GameObject("settingsnew").AddComponent<settingsnew>();
 		});
 		Assert.Equal(new Rect(0, 0, 144, 83), GameObject.Find("home").guiTexture.pixelInset);
-		TapOn("mgames");
+		HoldOn("mgames");
 		Assert.StartsWith("market://search?q=", Assert.Single(Host.Urls));
 		Host.Run(1.6f);
 		Assert.Equal(0.05f, GameObject.Find("innerbox").transform.position.y, 3);
@@ -170,7 +174,7 @@ public class ScreenTests : GameTest
 			new GameObject("Store").AddComponent<Store>();
 		});
 		Assert.Equal(new Rect(0, 0, 160, 80), GameObject.Find("lock1").guiTexture.pixelInset);
-		TapOn("mgames");
+		HoldOn("mgames");
 		Assert.StartsWith("market://search?q=", Assert.Single(Host.Urls));
 		TapOn("home");
 		Assert.Equal("Menu 1", Loading.levelName);
