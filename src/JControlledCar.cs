@@ -331,7 +331,6 @@ public class JControlledCar : JCar
 			// Light drag while driving; braking raises it to 2.
 			rigidbody.drag=.5f;
 		}else if((isbrake&&(acceleration >= 0))){
-			float r=acceleration;
 			acceleration=0;
 			rigidbody.drag=2f;
 		}

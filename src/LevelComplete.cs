@@ -208,8 +208,8 @@ public class Levelcomplete : MonoBehaviour
 		GUITextureName.pixelInset = new Rect( 
 			0, 
 			0, 
-			(float)Screen.width * ( GUITextureWidth / GUIPageWidth),
-			(float)Screen.height * ( GUITextureHeight / GUIPageHeight)
+			Screen.width * ( GUITextureWidth / GUIPageWidth),
+			Screen.height * ( GUITextureHeight / GUIPageHeight)
 			); 
 		
 	}
@@ -268,15 +268,11 @@ public class Levelcomplete : MonoBehaviour
 	
 	void OnGUI()
 	{
-		// Screen.width/35 is integer division, so the size is whole; 1280 gives 36. The string
-		// round trip then parses cleanly as an int.
-		float fontScale = Screen. width/35;
-		string f = fontScale.ToString();
-		textStyle.fontSize= int.Parse(f);
+		textStyle.fontSize= Screen.width/35;
 		textStyle.normal.textColor = Color.yellow;
 		textStyle.font =scoreFont;
-		GUI.Label(new Rect(  Screen.width/(1.27f), Screen.height/1.58f , 200, 100), ""+ PlayerPrefs.GetInt(gameEnum.Score).ToString(), textStyle);
-		GUI.Label(new Rect(Screen.width/4.8f, Screen.height/1.58f , 200,100 ), "" + levelscore.ToString(), textStyle);
+		GUI.Label(new Rect(  Screen.width/(1.27f), Screen.height/1.58f , 200, 100), PlayerPrefs.GetInt(gameEnum.Score).ToString(), textStyle);
+		GUI.Label(new Rect(Screen.width/4.8f, Screen.height/1.58f , 200,100 ), levelscore.ToString(), textStyle);
 	}
 	
 	/// <summary>

@@ -286,11 +286,7 @@ public class gameWin : MonoBehaviour
 
     void OnGUI()
     {
-        // Screen.width / 35 is integer division, so fWidth is always whole. At 1280 it is 36, and
-        // the string "36" parses back without error.
-        float fWidth =  Screen.width / 35;
-    
-        textStyle.fontSize = int.Parse(fWidth.ToString());      
+        textStyle.fontSize = Screen.width / 35;
         textStyle.normal.textColor = Color.black;       
         textStyle.font = scoreFont; 
     }

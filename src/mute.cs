@@ -18,11 +18,11 @@ public class mute : MonoBehaviour {
 			if (AudioListener.volume != 0) {
 				AudioListener.volume = 0;
 				mute1 = true;
-				guiTexture.texture = (Texture)Mute;
+				guiTexture.texture = Mute;
 			} else {
 				AudioListener.volume = 1;
 				mute1 = false;
-				guiTexture.texture = (Texture)Unmute;
+				guiTexture.texture = Unmute;
 			}
 		} 
 	}

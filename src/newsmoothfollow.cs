@@ -61,7 +61,6 @@ public class newsmoothfollow  : MonoBehaviour
 		// The scene name must have at least 5 characters, or Substring throws
 		// ArgumentOutOfRangeException.
 		string s2 = str.Substring(5);
-		string s3 = s2.ToString();
 		
 		drivertex = GameObject.Find("driver").guiTexture;
 		drivertex.pixelInset = new Rect(0, 0, Screen.width, Screen.height);
@@ -166,7 +165,7 @@ public class newsmoothfollow  : MonoBehaviour
 		if(camviewvalue == 5)
 		{
 			showbtns=false;
-			transform.position = Vector3.Lerp(transform.position,Player1.transform.position,0.5f * Time.deltaTime);	
+			transform.position = Vector3.Lerp(transform.position,Player1.position,0.5f * Time.deltaTime);	
 			SmoothLookAt();
 			transform.camera.farClipPlane = 500f;
 		}

@@ -78,8 +78,7 @@ public class smooth : MonoBehaviour {
 	Vector3 baseTempPosition = player.position + relCameraPos;
 	Vector3 noCollisionOffset = player.position + Vector3.up * relCameraPosMag;
     // Morph from the cameras offset vector to the up vector (to the player’s head).
-	int smooth = 5;
-    Vector3[] checkPoints = new Vector3[smooth];
+    Vector3[] checkPoints = new Vector3[5];
     checkPoints[0] = baseTempPosition;
     checkPoints[1] = Vector3.Lerp(baseTempPosition, noCollisionOffset, 0.25f);
     checkPoints[2] = Vector3.Lerp(baseTempPosition, noCollisionOffset, 0.5f);
