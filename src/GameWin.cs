@@ -18,7 +18,7 @@ public class GameWin : MonoBehaviour
 	// Use this for initialization
 	void Start ()
 	{
-		GuiTextureSizer(Bg, 1280, 800);
+		GuiTextureSizer(Bg, GUIPageWidth, GUIPageHeight);
 		GuiTextureSizer(Ttl, 444, 78);
 		GuiTextureSizer(Panel, 1008, 348);
 

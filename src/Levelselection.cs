@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class Levelselection : MonoBehaviour 
 { 	
-	public static string selectedbike;
+	public static string selectedLevel;
 	private GameObject f1btns ;
 	private GameObject f2btns ;
 	private Shader shader1;
@@ -36,7 +36,7 @@ public class Levelselection : MonoBehaviour
 	public static selectedBikeData mee;
 	private GameObject lockTex2;
 	/// <summary>
-	/// Every level starts with the lock texture except Level1. checkBikesLockStatus then swaps in
+	/// Every level starts with the lock texture except Level1. checkLevelsLockStatus then swaps in
 	/// the unlock texture up to the stored count.
 	/// </summary>
 	void Start()
@@ -83,7 +83,7 @@ public class Levelselection : MonoBehaviour
 
 		fbShareButton = GameObject.Find("fbshare"); 
         
-        checkBikesLockStatus();
+        checkLevelsLockStatus();
 	}
     void move(Vector2 position){}
 	void Update()
@@ -101,56 +101,56 @@ public class Levelselection : MonoBehaviour
                 // their own number, and a tap on a locked level does nothing.
                 if(hit.transform.name == "Level1")
                 {
-                    selectedbike = "LEVEL1";
-                    print(selectedbike + "got selected");
+                    selectedLevel = "LEVEL1";
+                    print(selectedLevel + "got selected");
                     goToOtherLevel();
                     
                 }
                 
                 if(hit.transform.name == "Level2" && PlayerPrefs.GetInt(gameEnum.LevelsUnlocked)>=2){
                        level2.transform.renderer.material .mainTexture =after;
-                      selectedbike="LEVEL2"; goToOtherLevel();
+                      selectedLevel="LEVEL2"; goToOtherLevel();
                     
                 }   
                  if(hit.transform.name == "Level3" && PlayerPrefs.GetInt(gameEnum.LevelsUnlocked)>=3){
                        level3.transform.renderer.material .mainTexture =after;
-                      selectedbike="LEVEL3"; goToOtherLevel();
+                      selectedLevel="LEVEL3"; goToOtherLevel();
                     
                  }  
                  if(hit.transform.name == "Level4" && PlayerPrefs.GetInt(gameEnum.LevelsUnlocked)>=4){
                        level4.transform.renderer.material .mainTexture =after;
-                       selectedbike="LEVEL4"; goToOtherLevel();
+                       selectedLevel="LEVEL4"; goToOtherLevel();
                     
                  }              
                  if(hit.transform.name == "Level5" && PlayerPrefs.GetInt(gameEnum.LevelsUnlocked)>=5){
                        level5.transform.renderer.material .mainTexture =after;
-                       selectedbike="LEVEL5"; goToOtherLevel();
+                       selectedLevel="LEVEL5"; goToOtherLevel();
                     
                  }    
                  if(hit.transform.name == "Level6" && PlayerPrefs.GetInt(gameEnum.LevelsUnlocked)>=6){
                        level6.transform.renderer.material .mainTexture =after;
-                       selectedbike="LEVEL6"; goToOtherLevel();
+                       selectedLevel="LEVEL6"; goToOtherLevel();
                     
                  }    
                  if(hit.transform.name == "Level7" && PlayerPrefs.GetInt(gameEnum.LevelsUnlocked)>=7){
                        level7.transform.renderer.material .mainTexture =after;
-                       selectedbike="LEVEL7"; goToOtherLevel();
+                       selectedLevel="LEVEL7"; goToOtherLevel();
                     
                  }  
                  if(hit.transform.name == "Level8" && PlayerPrefs.GetInt(gameEnum.LevelsUnlocked)>=8){
                        level8.transform.renderer.material .mainTexture =after;
-                       selectedbike="LEVEL8"; goToOtherLevel();
+                       selectedLevel="LEVEL8"; goToOtherLevel();
                     
                  }   
                  if(hit.transform.name == "Level9" && PlayerPrefs.GetInt(gameEnum.LevelsUnlocked)>=9){
                        level9.transform.renderer.material .mainTexture =after;
-                       selectedbike="LEVEL9"; goToOtherLevel();
+                       selectedLevel="LEVEL9"; goToOtherLevel();
                      
                     
                  }   
                  if(hit.transform.name == "Level10" && PlayerPrefs.GetInt(gameEnum.LevelsUnlocked)>=10){
                        level10.transform.renderer.material .mainTexture =after;
-                       selectedbike="LEVEL10"; goToOtherLevel();
+                       selectedLevel="LEVEL10"; goToOtherLevel();
                     
                  }
                  
@@ -164,7 +164,7 @@ public class Levelselection : MonoBehaviour
 	}
 	/// <summary>
 	/// On arrival from the level-complete screen, the first selection only clears the flag and does
-	/// not load. selectedbike keeps the chosen name, and the next selection loads it.
+	/// not load. selectedLevel keeps the chosen name, and the next selection loads it.
 	/// </summary>
 	void goToOtherLevel(){
 		if(selectedBikeData.cameFromLevelCompeter)
@@ -174,7 +174,7 @@ public class Levelselection : MonoBehaviour
 		else
 		{
 			// Loading reads Loading.levelName, so it must be set before the scene change.
-			Loading.levelName = selectedbike;
+			Loading.levelName = selectedLevel;
 			Application.LoadLevel("Loading");
 		}
 	}
@@ -182,7 +182,7 @@ public class Levelselection : MonoBehaviour
     /// This changes only the textures; which levels can actually be selected is decided again in
     /// Update from the same stored count.
     /// </summary>
-    public void checkBikesLockStatus()
+    public void checkLevelsLockStatus()
     {
 		lockTex2= GameObject.Find ("fbshare");
         GameObject lockTex3 = GameObject.Find("lock3");
