@@ -223,15 +223,6 @@ public class levelfail: MonoBehaviour
 				MovementControl(Input.mousePosition); 
 			}
 		}
-
-		// seconds is a local reset to 5 on every frame, so this countdown keeps no state between
-		// frames.
-		float seconds = 5;	
-		seconds -= Time.time;
-		
-		if (seconds <= 0) {
-			seconds = 5;
-		}
 	}
 
 	void showRating()
